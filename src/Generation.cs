@@ -183,9 +183,9 @@ public class Generation : MonoBehaviour
 						
 						// Score bands choose the pool of segments: up to 10, 11 to 20, 21 to 30,
 						// 31 to 40, and 41 and above. The bands are checked one after another, and
-						// the thresholds are whole numbers, so each integer score falls into
-						// exactly one band.
-						if (GameManager.scoreCount <= 10f){
+						// each upper bound lies below the next lower bound, so every count, a
+						// half-point one such as 10.5 included, falls into exactly one band.
+						if (GameManager.scoreCount < 11f){
 							// Random.Range with int arguments excludes the upper bound, so this
 							// draws 1 to 9. That gives nine equally likely outcomes, each matched
 							// by one branch below.
@@ -276,7 +276,7 @@ public class Generation : MonoBehaviour
 						
 						
 						
-						if (GameManager.scoreCount >= 11f && GameManager.scoreCount <= 20f){
+						if (GameManager.scoreCount >= 11f && GameManager.scoreCount < 21f){
 							// This draws 1 to 11. Red segments enter the pool in this band, and
 							// the plain Platform drops to one chance in eleven.
 							firstRand = Random.Range (1, 12);
@@ -371,7 +371,7 @@ public class Generation : MonoBehaviour
 						}
 						
 						
-						if (GameManager.scoreCount >= 21f && GameManager.scoreCount <= 30f){
+						if (GameManager.scoreCount >= 21f && GameManager.scoreCount < 31f){
 							// This draws 1 to 14. From this band on, the "2" variants of the
 							// yellow and orange segments are used.
 							firstRand = Random.Range (1,15);
@@ -499,7 +499,7 @@ public class Generation : MonoBehaviour
 						}
 						
 						
-						if (GameManager.scoreCount >= 31f && GameManager.scoreCount <= 40f){
+						if (GameManager.scoreCount >= 31f && GameManager.scoreCount < 41f){
 							// This draws 1 to 16. It switches to the "3" variants, the Harder red
 							// segments and the medium blue segments, and adds medium purple
 							// segments as 15 and 16.
