@@ -167,7 +167,7 @@ namespace UnityEngine
 
         public override string ToString ()
         {
-            return string.Format (System.Globalization.CultureInfo.InvariantCulture, "({0:0.00}, {1:0.00}, {2:0.00})", x, y, z);
+            return string.Format ("({0:0.00}, {1:0.00}, {2:0.00})", x, y, z);
         }
     }
 
