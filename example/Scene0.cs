@@ -83,6 +83,8 @@ public static class Scene0
     {
         string[] words = line.Split (' ', StringSplitOptions.RemoveEmptyEntries);
         string command = words.Length == 0 ? "" : words[0] + (words.Length > 1 ? " " + words[1] : "");
+        // After each command, half a second for a hop to settle.
+        float seconds = 0.5f;
         switch (command)
         {
             case "tap": Gesture (0f, 0f); break;
@@ -93,13 +95,11 @@ public static class Scene0
             case "hit":
                 // As physics would: the emu lands on a Score tile.
                 GameObject.Find ("Player").SendMessage ("OnCollisionEnter", new Collision { gameObject = new GameObject ("Score tile") { tag = "Score" } });
-                Wait (0.5f);
                 break;
             case "fall":
                 // As physics would: the emu drops off the track.
                 Transform emu = GameObject.Find ("emu").transform;
                 emu.position = new Vector3 (emu.position.x, 0f, emu.position.z);
-                Wait (0.5f);
                 break;
             case "play":
                 var button = Engine.drawn.FirstOrDefault (d => d.button && d.text == "Play");
@@ -108,20 +108,19 @@ public static class Scene0
                     return "no Play button is drawn";
                 }
                 Engine.press = new Vector2 (button.rect.x + button.rect.width / 2, button.rect.y + button.rect.height / 2);
-                Wait (0.5f);
                 break;
             default:
-                if (words.Length == 2 && words[0] == "wait" && float.TryParse (words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out float seconds))
+                if (words.Length == 2 && words[0] == "wait" && float.TryParse (words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out seconds))
                 {
-                    Wait (seconds);
                     break;
                 }
                 return Commands;
         }
+        Wait (seconds);
         return Describe ();
     }
 
-    /// <summary>A touch that begins, moves by (dx, dy) screen pixels and ends; then half a second.</summary>
+    /// <summary>A touch that begins, moves by (dx, dy) screen pixels and ends.</summary>
     static void Gesture (float dx, float dy)
     {
         Engine.Frame (new Touch { phase = TouchPhase.Began, position = new Vector2 (540f, 900f) });
@@ -130,7 +129,6 @@ public static class Scene0
             Engine.Frame (new Touch { phase = TouchPhase.Moved, position = new Vector2 (540f + dx / 2, 900f + dy / 2) });
         }
         Engine.Frame (new Touch { phase = TouchPhase.Ended, position = new Vector2 (540f + dx, 900f + dy) });
-        Wait (0.5f);
     }
 
     static void Wait (float seconds)
