@@ -94,7 +94,7 @@ public class Bounce : MonoBehaviour
                                 currentScaleTime = 0;
                                 perc = 0f;
                                 startPos = this.gameObject.transform.position;
-                                startScale = this.gameObject.transform.localScale;
+                                startScale = child.transform.localScale;
                                 endScale = new Vector3 (1f, 1f, 1f);
                             } 
                         }
