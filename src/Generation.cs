@@ -199,7 +199,7 @@ public class Generation : MonoBehaviour
 								intPos = new Vector3 (0f, 0f, distPlayer);
 								distPlayer += 3;
 								
-								GameObject YellowEasiestLeft = (GameObject)Instantiate (YellowEasiestL);
+								Instantiate (YellowEasiestL);
 								// This moves the template itself, not the clone, and the template
 								// is moved back to distPlayer at the start of the next frame.
 								YellowEasiestL.transform.position = intPos;
@@ -209,7 +209,7 @@ public class Generation : MonoBehaviour
 								intPos = new Vector3 (0f, 0f, distPlayer);
 								distPlayer += 3;
 								
-								GameObject YellowEasierLeft = (GameObject)Instantiate (YellowEasierL);
+								Instantiate (YellowEasierL);
 								YellowEasierL.transform.position = intPos;
 								
 							}
@@ -217,7 +217,7 @@ public class Generation : MonoBehaviour
 								intPos = new Vector3 (0f, 0f, distPlayer);
 								distPlayer += 3;
 								
-								GameObject OrangeEasyLeft = (GameObject)Instantiate (OrangeEasyL);
+								Instantiate (OrangeEasyL);
 								OrangeEasyL.transform.position = intPos;
 								
 							}
@@ -225,7 +225,7 @@ public class Generation : MonoBehaviour
 								intPos = new Vector3 (0f, 0f, distPlayer);
 								distPlayer += 3;
 								
-								GameObject OrangeMediumLeft = (GameObject)Instantiate (OrangeMediumL);
+								Instantiate (OrangeMediumL);
 								OrangeMediumL.transform.position = intPos;
 								
 							}
@@ -234,7 +234,7 @@ public class Generation : MonoBehaviour
 								intPos = new Vector3 (0f, 0f, distPlayer);
 								distPlayer += 3;
 								
-								GameObject YellowEasiestRight = (GameObject)Instantiate (YellowEasiestR);
+								Instantiate (YellowEasiestR);
 								YellowEasiestR.transform.position = intPos;
 								
 							}
@@ -242,7 +242,7 @@ public class Generation : MonoBehaviour
 								intPos = new Vector3 (0f, 0f, distPlayer);
 								distPlayer += 3;
 								
-								GameObject YellowEasierRight = (GameObject)Instantiate (YellowEasierR);
+								Instantiate (YellowEasierR);
 								YellowEasierR.transform.position = intPos;
 								
 							}
@@ -250,7 +250,7 @@ public class Generation : MonoBehaviour
 								intPos = new Vector3 (0f, 0f, distPlayer);
 								distPlayer += 3;
 								
-								GameObject OrangeEasyRight = (GameObject)Instantiate (OrangeEasyR);
+								Instantiate (OrangeEasyR);
 								OrangeEasyR.transform.position = intPos;
 								
 							}
@@ -258,7 +258,7 @@ public class Generation : MonoBehaviour
 								intPos = new Vector3 (0f, 0f, distPlayer);
 								distPlayer += 3;
 								
-								GameObject OrangeMediumRight = (GameObject)Instantiate (OrangeMediumR);
+								Instantiate (OrangeMediumR);
 								OrangeMediumR.transform.position = intPos;
 								
 							}
@@ -268,7 +268,7 @@ public class Generation : MonoBehaviour
 							{
 								intPos = new Vector3(0f, 0f, distPlayer);
 								distPlayer += 3;
-								GameObject PlatformObj = (GameObject)Instantiate(Platform);
+								Instantiate(Platform);
 								Platform.transform.position = intPos;
 							}
 						}
@@ -285,14 +285,14 @@ public class Generation : MonoBehaviour
 							{
 								intPos = new Vector3(0f, 0f, distPlayer);
 								distPlayer += 3;
-								GameObject PlatformObj = (GameObject)Instantiate(Platform);
+								Instantiate(Platform);
 								Platform.transform.position = intPos;
 							}
 							if (firstRand == 2){
 								intPos = new Vector3 (0f, 0f, distPlayer);
 								distPlayer += 3;
 								
-								GameObject YellowEasiestLeft = (GameObject)Instantiate (YellowEasiestL);
+								Instantiate (YellowEasiestL);
 								YellowEasiestL.transform.position = intPos;
 								
 							}
@@ -300,7 +300,7 @@ public class Generation : MonoBehaviour
 								intPos = new Vector3 (0f, 0f, distPlayer);
 								distPlayer += 3;
 								
-								GameObject YellowEasiestRight = (GameObject)Instantiate (YellowEasiestR);
+								Instantiate (YellowEasiestR);
 								YellowEasiestR.transform.position = intPos;
 								
 							}
@@ -308,7 +308,7 @@ public class Generation : MonoBehaviour
 								intPos = new Vector3 (0f, 0f, distPlayer);
 								distPlayer += 3;
 								
-								GameObject YellowEasierLeft = (GameObject)Instantiate (YellowEasierL);
+								Instantiate (YellowEasierL);
 								YellowEasierL.transform.position = intPos;
 								
 							}
@@ -316,7 +316,7 @@ public class Generation : MonoBehaviour
 								intPos = new Vector3 (0f, 0f, distPlayer);
 								distPlayer += 3;
 								
-								GameObject YellowEasierRight = (GameObject)Instantiate (YellowEasierR);
+								Instantiate (YellowEasierR);
 								YellowEasierR.transform.position = intPos;
 								
 							}
@@ -324,7 +324,7 @@ public class Generation : MonoBehaviour
 								intPos = new Vector3 (0f, 0f, distPlayer);
 								distPlayer += 3;
 								
-								GameObject OrangeEasyLeft = (GameObject)Instantiate (OrangeEasyL);
+								Instantiate (OrangeEasyL);
 								OrangeEasyL.transform.position = intPos;
 								
 							}
@@ -332,7 +332,7 @@ public class Generation : MonoBehaviour
 								intPos = new Vector3 (0f, 0f, distPlayer);
 								distPlayer += 3;
 								
-								GameObject OrangeEasyRight = (GameObject)Instantiate (OrangeEasyR);
+								Instantiate (OrangeEasyR);
 								OrangeEasyR.transform.position = intPos;
 								
 							}
@@ -340,7 +340,7 @@ public class Generation : MonoBehaviour
 								intPos = new Vector3 (0f, 0f, distPlayer);
 								distPlayer += 3;
 								
-								GameObject OrangeMediumLeft = (GameObject)Instantiate (OrangeMediumL);
+								Instantiate (OrangeMediumL);
 								OrangeMediumL.transform.position = intPos;
 								
 							}
@@ -348,7 +348,7 @@ public class Generation : MonoBehaviour
 								intPos = new Vector3 (0f, 0f, distPlayer);
 								distPlayer += 3;
 								
-								GameObject OrangeMediumRight = (GameObject)Instantiate (OrangeMediumR);
+								Instantiate (OrangeMediumR);
 								OrangeMediumR.transform.position = intPos;
 								
 							}
@@ -356,7 +356,7 @@ public class Generation : MonoBehaviour
 								intPos = new Vector3 (0f, 0f, distPlayer);
 								distPlayer += 3;
 								
-								GameObject RedHardLeft = (GameObject)Instantiate (RedHardL);
+								Instantiate (RedHardL);
 								RedHardL.transform.position = intPos;
 								
 							}
@@ -364,7 +364,7 @@ public class Generation : MonoBehaviour
 								intPos = new Vector3 (0f, 0f, distPlayer);
 								distPlayer += 3;
 								
-								GameObject RedHardRight = (GameObject)Instantiate (RedHardR);
+								Instantiate (RedHardR);
 								RedHardR.transform.position = intPos;
 								
 							}
@@ -381,7 +381,7 @@ public class Generation : MonoBehaviour
 							{
 								intPos = new Vector3(0f, 0f, distPlayer);
 								distPlayer += 3;
-								GameObject PlatformObj = (GameObject)Instantiate(Platform);
+								Instantiate(Platform);
 								Platform.transform.position = intPos;
 							}
 							
@@ -389,7 +389,7 @@ public class Generation : MonoBehaviour
 								intPos = new Vector3 (0f, 0f, distPlayer);
 								distPlayer += 3;
 								
-								GameObject YellowEasiestLeft = (GameObject)Instantiate (YellowEasiestL2);
+								Instantiate (YellowEasiestL2);
 								YellowEasiestL.transform.position = intPos;
 								
 							}
@@ -397,7 +397,7 @@ public class Generation : MonoBehaviour
 								intPos = new Vector3 (0f, 0f, distPlayer);
 								distPlayer += 3;
 								
-								GameObject YellowEasiestRight = (GameObject)Instantiate (YellowEasiestR2);
+								Instantiate (YellowEasiestR2);
 								YellowEasiestR.transform.position = intPos;
 								
 							}
@@ -405,7 +405,7 @@ public class Generation : MonoBehaviour
 								intPos = new Vector3 (0f, 0f, distPlayer);
 								distPlayer += 3;
 								
-								GameObject YellowEasierLeft = (GameObject)Instantiate (YellowEasierL2);
+								Instantiate (YellowEasierL2);
 								YellowEasierL.transform.position = intPos;
 								
 							}
@@ -413,7 +413,7 @@ public class Generation : MonoBehaviour
 								intPos = new Vector3 (0f, 0f, distPlayer);
 								distPlayer += 3;
 								
-								GameObject YellowEasierRight = (GameObject)Instantiate (YellowEasierR2);
+								Instantiate (YellowEasierR2);
 								YellowEasierR.transform.position = intPos;
 								
 							}
@@ -421,7 +421,7 @@ public class Generation : MonoBehaviour
 								intPos = new Vector3 (0f, 0f, distPlayer);
 								distPlayer += 3;
 								
-								GameObject OrangeEasyLeft = (GameObject)Instantiate (OrangeEasyL2);
+								Instantiate (OrangeEasyL2);
 								OrangeEasyL.transform.position = intPos;
 								
 							}
@@ -429,7 +429,7 @@ public class Generation : MonoBehaviour
 								intPos = new Vector3 (0f, 0f, distPlayer);
 								distPlayer += 3;
 								
-								GameObject OrangeEasyRight = (GameObject)Instantiate (OrangeEasyR2);
+								Instantiate (OrangeEasyR2);
 								OrangeEasyR.transform.position = intPos;
 								
 							}
@@ -437,7 +437,7 @@ public class Generation : MonoBehaviour
 								intPos = new Vector3 (0f, 0f, distPlayer);
 								distPlayer += 3;
 								
-								GameObject OrangeMediumLeft = (GameObject)Instantiate (OrangeMediumL2);
+								Instantiate (OrangeMediumL2);
 								OrangeMediumL.transform.position = intPos;
 								
 							}
@@ -445,7 +445,7 @@ public class Generation : MonoBehaviour
 								intPos = new Vector3 (0f, 0f, distPlayer);
 								distPlayer += 3;
 								
-								GameObject OrangeMediumRight = (GameObject)Instantiate (OrangeMediumR2);
+								Instantiate (OrangeMediumR2);
 								OrangeMediumR.transform.position = intPos;
 								
 							}
@@ -455,14 +455,14 @@ public class Generation : MonoBehaviour
 							{
 								intPos = new Vector3(0f, 0f, distPlayer);
 								distPlayer += 3;
-								GameObject PlatformObj = (GameObject)Instantiate(Platform);
+								Instantiate(Platform);
 								Platform.transform.position = intPos;
 							}
 							if (firstRand == 11){
 								intPos = new Vector3 (0f, 0f, distPlayer);
 								distPlayer += 3;
 								
-								GameObject RedHardLeft = (GameObject)Instantiate (RedHardL);
+								Instantiate (RedHardL);
 								RedHardL.transform.position = intPos;
 								
 							}
@@ -470,7 +470,7 @@ public class Generation : MonoBehaviour
 								intPos = new Vector3 (0f, 0f, distPlayer);
 								distPlayer += 3;
 								
-								GameObject RedHardRight = (GameObject)Instantiate (RedHardR);
+								Instantiate (RedHardR);
 								RedHardR.transform.position = intPos;
 								
 							}
@@ -482,7 +482,7 @@ public class Generation : MonoBehaviour
 								// Blue slow segments are introduced here. The line after it
 								// repositions a purple template; the clone has already been
 								// created at distPlayer by then.
-								GameObject BlueEasyLeft = (GameObject)Instantiate (BlueSlowIn);
+								Instantiate (BlueSlowIn);
 								PurpleEasyL.transform.position = intPos;
 								
 							}
@@ -491,7 +491,7 @@ public class Generation : MonoBehaviour
 								intPos = new Vector3 (0f, 0f, distPlayer);
 								distPlayer += 3;
 								
-								GameObject BlueEasyRight = (GameObject)Instantiate (BlueSlowOut);
+								Instantiate (BlueSlowOut);
 								PurpleEasyR.transform.position = intPos;
 								
 							}
@@ -509,7 +509,7 @@ public class Generation : MonoBehaviour
 							{
 								intPos = new Vector3(0f, 0f, distPlayer);
 								distPlayer += 3;
-								GameObject PlatformObj = (GameObject)Instantiate(Platform);
+								Instantiate(Platform);
 								Platform.transform.position = intPos;
 							}
 							
@@ -517,7 +517,7 @@ public class Generation : MonoBehaviour
 								intPos = new Vector3 (0f, 0f, distPlayer);
 								distPlayer += 3;
 								
-								GameObject YellowEasiestLeft = (GameObject)Instantiate (YellowEasiestL3);
+								Instantiate (YellowEasiestL3);
 								YellowEasiestL.transform.position = intPos;
 								
 							}
@@ -525,7 +525,7 @@ public class Generation : MonoBehaviour
 								intPos = new Vector3 (0f, 0f, distPlayer);
 								distPlayer += 3;
 								
-								GameObject YellowEasiestRight = (GameObject)Instantiate (YellowEasiestR3);
+								Instantiate (YellowEasiestR3);
 								YellowEasiestR.transform.position = intPos;
 								
 							}
@@ -533,7 +533,7 @@ public class Generation : MonoBehaviour
 								intPos = new Vector3 (0f, 0f, distPlayer);
 								distPlayer += 3;
 								
-								GameObject YellowEasierLeft = (GameObject)Instantiate (YellowEasierL3);
+								Instantiate (YellowEasierL3);
 								YellowEasierL.transform.position = intPos;
 								
 							}
@@ -541,7 +541,7 @@ public class Generation : MonoBehaviour
 								intPos = new Vector3 (0f, 0f, distPlayer);
 								distPlayer += 3;
 								
-								GameObject YellowEasierRight = (GameObject)Instantiate (YellowEasierR3);
+								Instantiate (YellowEasierR3);
 								YellowEasierR.transform.position = intPos;
 								
 							}
@@ -549,7 +549,7 @@ public class Generation : MonoBehaviour
 								intPos = new Vector3 (0f, 0f, distPlayer);
 								distPlayer += 3;
 								
-								GameObject OrangeEasyLeft = (GameObject)Instantiate (OrangeEasyL3);
+								Instantiate (OrangeEasyL3);
 								OrangeEasyL.transform.position = intPos;
 								
 							}
@@ -557,7 +557,7 @@ public class Generation : MonoBehaviour
 								intPos = new Vector3 (0f, 0f, distPlayer);
 								distPlayer += 3;
 								
-								GameObject OrangeEasyRight = (GameObject)Instantiate (OrangeEasyR3);
+								Instantiate (OrangeEasyR3);
 								OrangeEasyR.transform.position = intPos;
 								
 							}
@@ -565,7 +565,7 @@ public class Generation : MonoBehaviour
 								intPos = new Vector3 (0f, 0f, distPlayer);
 								distPlayer += 3;
 								
-								GameObject OrangeMediumLeft = (GameObject)Instantiate (OrangeMediumL3);
+								Instantiate (OrangeMediumL3);
 								OrangeMediumL.transform.position = intPos;
 								
 							}
@@ -573,7 +573,7 @@ public class Generation : MonoBehaviour
 								intPos = new Vector3 (0f, 0f, distPlayer);
 								distPlayer += 3;
 								
-								GameObject OrangeMediumRight = (GameObject)Instantiate (OrangeMediumR3);
+								Instantiate (OrangeMediumR3);
 								OrangeMediumR.transform.position = intPos;
 								
 							}
@@ -582,14 +582,14 @@ public class Generation : MonoBehaviour
 							{
 								intPos = new Vector3(0f, 0f, distPlayer);
 								distPlayer += 3;
-								GameObject PlatformObj = (GameObject)Instantiate(Platform);
+								Instantiate(Platform);
 								Platform.transform.position = intPos;
 							}
 							if (firstRand == 11){
 								intPos = new Vector3 (0f, 0f, distPlayer);
 								distPlayer += 3;
 								
-								GameObject RedHarderLeft = (GameObject)Instantiate (RedHarderL);
+								Instantiate (RedHarderL);
 								RedHardL.transform.position = intPos;
 								
 							}
@@ -597,7 +597,7 @@ public class Generation : MonoBehaviour
 								intPos = new Vector3 (0f, 0f, distPlayer);
 								distPlayer += 3;
 								
-								GameObject RedHarderRight = (GameObject)Instantiate (RedHarderR);
+								Instantiate (RedHarderR);
 								RedHardR.transform.position = intPos;
 								
 							}
@@ -606,7 +606,7 @@ public class Generation : MonoBehaviour
 								intPos = new Vector3 (0f, 0f, distPlayer);
 								distPlayer += 3;
 								
-								GameObject BlueMediumLeft = (GameObject)Instantiate (BlueMediumIn);
+								Instantiate (BlueMediumIn);
 								PurpleEasyL.transform.position = intPos;
 								
 							}
@@ -615,7 +615,7 @@ public class Generation : MonoBehaviour
 								intPos = new Vector3 (0f, 0f, distPlayer);
 								distPlayer += 3;
 								
-								GameObject BlueMediumRight = (GameObject)Instantiate (BlueMediumOut);
+								Instantiate (BlueMediumOut);
 								PurpleEasyR.transform.position = intPos;
 								
 							}
@@ -624,7 +624,7 @@ public class Generation : MonoBehaviour
 								intPos = new Vector3 (0f, 0f, distPlayer);
 								distPlayer += 3;
 								
-								GameObject PurpleMediumLeft = (GameObject)Instantiate (PurpleMediumL);
+								Instantiate (PurpleMediumL);
 								PurpleEasyL.transform.position = intPos;
 								
 							}
@@ -632,7 +632,7 @@ public class Generation : MonoBehaviour
 								intPos = new Vector3 (0f, 0f, distPlayer);
 								distPlayer += 3;
 								
-								GameObject PurpleMediumRight = (GameObject)Instantiate (PurpleMediumR);
+								Instantiate (PurpleMediumR);
 								PurpleEasyR.transform.position = intPos;
 								
 							}
@@ -650,7 +650,7 @@ public class Generation : MonoBehaviour
 							{
 								intPos = new Vector3(0f, 0f, distPlayer);
 								distPlayer += 3;
-								GameObject PlatformObj = (GameObject)Instantiate(Platform);
+								Instantiate(Platform);
 								Platform.transform.position = intPos;
 							}
 							
@@ -658,7 +658,7 @@ public class Generation : MonoBehaviour
 								intPos = new Vector3 (0f, 0f, distPlayer);
 								distPlayer += 3;
 								
-								GameObject YellowEasiestLeft = (GameObject)Instantiate (YellowEasiestL3);
+								Instantiate (YellowEasiestL3);
 								YellowEasiestL.transform.position = intPos;
 								
 							}
@@ -666,7 +666,7 @@ public class Generation : MonoBehaviour
 								intPos = new Vector3 (0f, 0f, distPlayer);
 								distPlayer += 3;
 								
-								GameObject YellowEasiestRight = (GameObject)Instantiate (YellowEasiestR3);
+								Instantiate (YellowEasiestR3);
 								YellowEasiestR.transform.position = intPos;
 								
 							}
@@ -674,7 +674,7 @@ public class Generation : MonoBehaviour
 								intPos = new Vector3 (0f, 0f, distPlayer);
 								distPlayer += 3;
 								
-								GameObject YellowEasierLeft = (GameObject)Instantiate (YellowEasierL3);
+								Instantiate (YellowEasierL3);
 								YellowEasierL.transform.position = intPos;
 								
 							}
@@ -682,7 +682,7 @@ public class Generation : MonoBehaviour
 								intPos = new Vector3 (0f, 0f, distPlayer);
 								distPlayer += 3;
 								
-								GameObject YellowEasierRight = (GameObject)Instantiate (YellowEasierR3);
+								Instantiate (YellowEasierR3);
 								YellowEasierR.transform.position = intPos;
 								
 							}
@@ -690,7 +690,7 @@ public class Generation : MonoBehaviour
 								intPos = new Vector3 (0f, 0f, distPlayer);
 								distPlayer += 3;
 								
-								GameObject OrangeEasyLeft = (GameObject)Instantiate (OrangeEasyL3);
+								Instantiate (OrangeEasyL3);
 								OrangeEasyL.transform.position = intPos;
 								
 							}
@@ -698,7 +698,7 @@ public class Generation : MonoBehaviour
 								intPos = new Vector3 (0f, 0f, distPlayer);
 								distPlayer += 3;
 								
-								GameObject OrangeEasyRight = (GameObject)Instantiate (OrangeEasyR3);
+								Instantiate (OrangeEasyR3);
 								OrangeEasyR.transform.position = intPos;
 								
 							}
@@ -706,7 +706,7 @@ public class Generation : MonoBehaviour
 								intPos = new Vector3 (0f, 0f, distPlayer);
 								distPlayer += 3;
 								
-								GameObject OrangeMediumLeft = (GameObject)Instantiate (OrangeMediumL3);
+								Instantiate (OrangeMediumL3);
 								OrangeMediumL.transform.position = intPos;
 								
 							}
@@ -714,7 +714,7 @@ public class Generation : MonoBehaviour
 								intPos = new Vector3 (0f, 0f, distPlayer);
 								distPlayer += 3;
 								
-								GameObject OrangeMediumRight = (GameObject)Instantiate (OrangeMediumR3);
+								Instantiate (OrangeMediumR3);
 								OrangeMediumR.transform.position = intPos;
 								
 							}
@@ -722,14 +722,14 @@ public class Generation : MonoBehaviour
 							{
 								intPos = new Vector3(0f, 0f, distPlayer);
 								distPlayer += 3;
-								GameObject PlatformObj = (GameObject)Instantiate(Platform);
+								Instantiate(Platform);
 								Platform.transform.position = intPos;
 							}
 							if (firstRand == 11){
 								intPos = new Vector3 (0f, 0f, distPlayer);
 								distPlayer += 3;
 								
-								GameObject RedHardestLeft = (GameObject)Instantiate (RedHardestL);
+								Instantiate (RedHardestL);
 								RedHardL.transform.position = intPos;
 								
 							}
@@ -737,7 +737,7 @@ public class Generation : MonoBehaviour
 								intPos = new Vector3 (0f, 0f, distPlayer);
 								distPlayer += 3;
 								
-								GameObject RedHardestRight = (GameObject)Instantiate (RedHardestR);
+								Instantiate (RedHardestR);
 								RedHardR.transform.position = intPos;
 								
 							}
@@ -746,7 +746,7 @@ public class Generation : MonoBehaviour
 								intPos = new Vector3 (0f, 0f, distPlayer);
 								distPlayer += 3;
 								
-								GameObject BlueFastLeft = (GameObject)Instantiate (BlueFastIn);
+								Instantiate (BlueFastIn);
 								PurpleEasyL.transform.position = intPos;
 								
 							}
@@ -755,7 +755,7 @@ public class Generation : MonoBehaviour
 								intPos = new Vector3 (0f, 0f, distPlayer);
 								distPlayer += 3;
 								
-								GameObject BlueFastRight = (GameObject)Instantiate (BlueFastOut);
+								Instantiate (BlueFastOut);
 								PurpleEasyR.transform.position = intPos;
 								
 							}
@@ -764,7 +764,7 @@ public class Generation : MonoBehaviour
 								intPos = new Vector3 (0f, 0f, distPlayer);
 								distPlayer += 3;
 								
-								GameObject PurpleHardLeft = (GameObject)Instantiate (PurpleHardL);
+								Instantiate (PurpleHardL);
 								PurpleEasyL.transform.position = intPos;
 								
 							}
@@ -773,7 +773,7 @@ public class Generation : MonoBehaviour
 								intPos = new Vector3 (0f, 0f, distPlayer);
 								distPlayer += 3;
 								
-								GameObject PurpleHardRight = (GameObject)Instantiate (PurpleHardR);
+								Instantiate (PurpleHardR);
 								PurpleEasyR.transform.position = intPos;
 								
 							}
@@ -781,7 +781,7 @@ public class Generation : MonoBehaviour
 							{
 								intPos = new Vector3(0f, 0f, distPlayer);
 								distPlayer += 3;
-								GameObject PlatformObj = (GameObject)Instantiate(Platform);
+								Instantiate(Platform);
 								Platform.transform.position = intPos;
 							}
 						}
