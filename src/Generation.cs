@@ -69,7 +69,7 @@ public class Generation : MonoBehaviour
 	/// run places its first segment at the same distance.
 	/// </summary>
 	static int distPlayer = 28;
-	int position;
+	int upSwipes;
 	
 	/// <summary>
 	/// This is static so that the static LoadLevel can reach it. It is replaced by a fresh request
@@ -167,7 +167,7 @@ public class Generation : MonoBehaviour
 		
 		
 		// Each touch that ends in the same frame while the swipe direction reads Up counts as its
-		// own swipe, so two fingers lifted together can advance position twice and place two
+		// own swipe, so two fingers lifted together can advance upSwipes twice and place two
 		// segments.
 		int nbOfTouches = Input.touchCount;
 		if (nbOfTouches > 0){
@@ -175,10 +175,10 @@ public class Generation : MonoBehaviour
 				if (Input.GetTouch(i).phase == TouchPhase.Ended && SwipeManager.swipeDirection == Swipe.Up){
 					// This counts qualifying swipes for the whole run. Swipes 1 to 11 only advance
 					// the count. Every swipe from the 12th on places one segment.
-					position++;
-					// Because position is never reset inside this script, spawning continues on
+					upSwipes++;
+					// Because upSwipes is never reset inside this script, spawning continues on
 					// every later swipe once the count reaches 12.
-					if (position >= 12){
+					if (upSwipes >= 12){
 					
 						
 						// Score bands choose the pool of segments: up to 10, 11 to 20, 21 to 30,
