@@ -181,9 +181,9 @@ public class Generation : MonoBehaviour
 					if (upSwipes >= 12){
 					
 						
-						// Score bands choose the pool of segments: up to 10, 11 to 20, 21 to 30,
-						// 31 to 40, and 41 and above. The bands are checked one after another, and
-						// each upper bound lies below the next lower bound, so every count, a
+						// Score bands choose the pool of segments: below 11, 11 to below 21, 21 to
+						// below 31, 31 to below 41, and 41 and above. The bands are checked one
+						// after another, and each ends where the next begins, so every count, a
 						// half-point one such as 10.5 included, falls into exactly one band.
 						if (GameManager.scoreCount < 11f){
 							// Random.Range with int arguments excludes the upper bound, so this
